@@ -1,0 +1,27 @@
+using System.Windows.Forms;
+
+namespace FritzManager
+{
+    public class Task
+    {
+        public enum TaskAction
+        {
+            RefreshSession,
+            SynchronizePhoneBook,
+            LoadCallListItems,
+            LoadVoiceBoxItems,
+            UpdateGUIProperties,
+            SynchronizeContactImages,
+            CleanUpTempFiles,
+            RefreshView
+        }
+        public TaskAction action;
+        public object[] param;
+
+        public Task(TaskAction a, object[] param)
+        {
+            action = a;
+            this.param = param;
+        }
+    }
+}
