@@ -447,7 +447,7 @@ namespace FritzBox
 
                         foreach (PhoneBookItem contact in phoneBook.Values)
                         {
-                            if (!string.IsNullOrEmpty(contact.ImageURL) && convertImageURL(contact.ImageURL) == remoteFile.FullName)
+                            if (!string.IsNullOrEmpty(contact.ImageURL) && new FileInfo(convertImageURL(contact.ImageURL)).FullName == remoteFile.FullName)
                             {
                                 imageFound = true;
                                 break;

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace FritzManager
+namespace FritzBox
 {
     public class Task
     {

@@ -153,7 +153,7 @@ namespace FritzBox
             switch (t_index)
             {
               case 0:
-                if (FritzBox.Settings.SynchronizePhoneBook == true)
+                if (Settings.SynchronizePhoneBook == true)
                 {
                   comboBoxPhoneNumber1.Items.Clear();
                   comboBoxPhoneNumber1.Items.Add(getPhoneNumberType(getPhoneNumberType(t_number.type), PhoneTypeFormat.Display));
@@ -166,7 +166,7 @@ namespace FritzBox
 
                 break;
               case 1:
-                if (FritzBox.Settings.SynchronizePhoneBook == true)
+                if (Settings.SynchronizePhoneBook == true)
                 {
                   comboBoxPhoneNumber2.Items.Clear();
                   comboBoxPhoneNumber2.Items.Add(getPhoneNumberType(getPhoneNumberType(t_number.type), PhoneTypeFormat.Display));
@@ -179,7 +179,7 @@ namespace FritzBox
 
                 break;
               case 2:
-                if (FritzBox.Settings.SynchronizePhoneBook == true)
+                if (Settings.SynchronizePhoneBook == true)
                 {
                   comboBoxPhoneNumber3.Items.Clear();
                   comboBoxPhoneNumber3.Items.Add(getPhoneNumberType(getPhoneNumberType(t_number.type), PhoneTypeFormat.Display));
@@ -195,7 +195,7 @@ namespace FritzBox
           }
           else
           {
-            if (FritzBox.Settings.SynchronizePhoneBook == true)
+            if (Settings.SynchronizePhoneBook == true)
             {
               switch (t_index)
               {
@@ -233,7 +233,7 @@ namespace FritzBox
 
     private void registerPhoneNumberFieldChanges()
     {
-      if (!FritzBox.Settings.SynchronizePhoneBook)
+      if (!Settings.SynchronizePhoneBook)
       {
         comboBoxPhoneNumber1.SelectedIndexChanged += new EventHandler(comboBoxPhoneNumbers_SelectedIndexChanged);
         comboBoxPhoneNumber2.SelectedIndexChanged += new EventHandler(comboBoxPhoneNumbers_SelectedIndexChanged);
@@ -251,7 +251,7 @@ namespace FritzBox
 
     private void unregisterPhoneNumberFieldChanges()
     {
-      if (!FritzBox.Settings.SynchronizePhoneBook)
+      if (!Settings.SynchronizePhoneBook)
       {
         comboBoxPhoneNumber1.SelectedIndexChanged -= comboBoxPhoneNumbers_SelectedIndexChanged;
         comboBoxPhoneNumber2.SelectedIndexChanged -= comboBoxPhoneNumbers_SelectedIndexChanged;
@@ -284,20 +284,18 @@ namespace FritzBox
     private void EditPhoneBook_Load(object sender, EventArgs e)
     {
       // only show the button and make the table editable if no synchronisation is done
-      dataGridView.Columns[4].Visible = (FritzBox.Settings.ManualContactImagePathEntry || !FritzBox.Settings.SynchronizePhoneBook);
-      dataGridView.Columns[1].ReadOnly = FritzBox.Settings.SynchronizePhoneBook;
-      dataGridView.AllowUserToAddRows = !FritzBox.Settings.SynchronizePhoneBook;
-      dataGridView.AllowUserToDeleteRows = !FritzBox.Settings.SynchronizePhoneBook;
-      buttonDeleteSelectedContact.Visible = !FritzBox.Settings.SynchronizePhoneBook;
-      textBoxPhoneNumber1.ReadOnly = FritzBox.Settings.SynchronizePhoneBook;
-      textBoxPhoneNumber2.ReadOnly = FritzBox.Settings.SynchronizePhoneBook;
-      textBoxPhoneNumber3.ReadOnly = FritzBox.Settings.SynchronizePhoneBook;
+      dataGridView.Columns[4].Visible = (Settings.ManualContactImagePathEntry || !Settings.SynchronizePhoneBook);
+      dataGridView.Columns[1].ReadOnly = Settings.SynchronizePhoneBook;
+      dataGridView.AllowUserToAddRows = !Settings.SynchronizePhoneBook;
+      dataGridView.AllowUserToDeleteRows = !Settings.SynchronizePhoneBook;
+      buttonDeleteSelectedContact.Visible = !Settings.SynchronizePhoneBook;
+      textBoxPhoneNumber1.ReadOnly = Settings.SynchronizePhoneBook;
+      textBoxPhoneNumber2.ReadOnly = Settings.SynchronizePhoneBook;
+      textBoxPhoneNumber3.ReadOnly = Settings.SynchronizePhoneBook;
 
       // subscribe events
-      dataGridView.SelectionChanged += new EventHandler(dataGridView_SelectionChanged);
-      dataGridView.CellValueChanged += new DataGridViewCellEventHandler(dataGridView_CellValueChanged);
 
-      if (!FritzBox.Settings.SynchronizePhoneBook)
+      if (!Settings.SynchronizePhoneBook)
       {
         dataGridView.RowValidating += new DataGridViewCellCancelEventHandler(dataGridView_RowValidating);
         dataGridView.UserAddedRow += new DataGridViewRowEventHandler(dataGridView_UserAddedRow);
@@ -307,7 +305,10 @@ namespace FritzBox
 
       fillTable();
 
-      if (dataGridView.Rows.Count == 0 && FritzBox.Settings.SynchronizePhoneBook)
+      dataGridView.SelectionChanged += new EventHandler(dataGridView_SelectionChanged);
+      dataGridView.CellValueChanged += new DataGridViewCellEventHandler(dataGridView_CellValueChanged);
+
+      if (dataGridView.Rows.Count == 0 && Settings.SynchronizePhoneBook)
       {
         MessageBox.Show("No phone book entries yet!" + Environment.NewLine + "Add a phone book in the FRITZ!Box settings and start MediaPortal to synchronize contacts!", "Edit phone book", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         this.Close();
@@ -374,7 +375,7 @@ namespace FritzBox
       dataGridView.SelectionChanged -= dataGridView_SelectionChanged;
       dataGridView.CellValueChanged -= dataGridView_CellValueChanged;
 
-      if (!FritzBox.Settings.SynchronizePhoneBook)
+      if (!Settings.SynchronizePhoneBook)
       {
         dataGridView.RowValidating -= dataGridView_RowValidating;
         dataGridView.UserAddedRow -= dataGridView_UserAddedRow;

@@ -34,7 +34,7 @@ namespace FritzManager
                 {
                   fs.Position = itemIdx*348;
                   int len = binr.ReadInt32();
-                  if (len == 0x5B020000)
+                  if (len == 0x5C010000)
                   {
                     binr.BigEndianFormat = true;
                     fs.Position = itemIdx*348;

@@ -1,6 +1,5 @@
 using System;
 using Core;
-using Utils;
 
 namespace FritzManager
 {
