@@ -159,6 +159,7 @@ namespace FritzBox.Tests
         Assert.AreEqual("2 contacts", Helpers.Find<Label>(editor, "label1").Text);
 
         grid.CurrentCell = grid.Rows[1].Cells[1];
+        Assert.AreEqual("Anna Alt", grid.Rows[0].Cells[1].Value);
         Assert.AreEqual("0171 222", Helpers.Find<TextBox>(editor, "textBoxPhoneNumber1").Text);
         grid.Rows[0].Cells[1].Value = "Anna Neu";
         Helpers.Find<Button>(editor, "buttonDeleteSelectedContact").PerformClick();

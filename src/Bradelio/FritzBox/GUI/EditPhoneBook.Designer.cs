@@ -171,6 +171,7 @@ namespace FritzBox
       this.pictureBoxCaller.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
       this.pictureBoxCaller.TabIndex = 23;
       this.pictureBoxCaller.TabStop = false;
+      this.pictureBoxCaller.WaitOnLoad = true;
       // 
       // textBoxPhoneNumber1
       // 

@@ -9,6 +9,7 @@ namespace FritzBox
 
     private PhoneBook phoneBook = new PhoneBook();
     private bool phoneNumberChanges;
+    private string newContactID;
 
     #endregion variables
 
@@ -304,6 +305,7 @@ namespace FritzBox
       registerPhoneNumberFieldChanges();
 
       fillTable();
+      dataGridView.RefreshEdit();
 
       dataGridView.SelectionChanged += new EventHandler(dataGridView_SelectionChanged);
       dataGridView.CellValueChanged += new DataGridViewCellEventHandler(dataGridView_CellValueChanged);
@@ -317,14 +319,14 @@ namespace FritzBox
 
     private void dataGridView_SelectionChanged(object sender, EventArgs e)
     {
-      if (dataGridView.SelectedCells[0].RowIndex != dataGridView.NewRowIndex)
+      if (dataGridView.SelectedCells.Count > 0 && dataGridView.SelectedCells[0].RowIndex != dataGridView.NewRowIndex)
       {
         string uniqueID = dataGridView.CurrentRow.Cells[0].Value.ToString();
         FritzManager.PhoneBookItem contact = phoneBook.Items[uniqueID];
 
         string t_imagePath = phoneBook.GetContactImagePath(contact);
 
-        pictureBoxCaller.ImageLocation = t_imagePath;
+        pictureBoxCaller.ImageLocation = new System.IO.FileInfo(t_imagePath).FullName;
 
         updatePhoneNumbersInGUI(contact);
       }
@@ -336,10 +338,10 @@ namespace FritzBox
     {
       if (e.ColumnIndex != 0)
       {
-        string uniqueID = dataGridView.Rows[e.RowIndex].Cells[0].Value.ToString();
+        string uniqueID = (dataGridView.Rows[e.RowIndex].Cells[0].Value ?? newContactID).ToString();
         FritzManager.PhoneBookItem contact = phoneBook.Items[uniqueID];
 
-        object t_value = dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+        object t_value = dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value ?? dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue;
         switch (e.ColumnIndex)
         {
           case 1: //Name
@@ -368,6 +370,11 @@ namespace FritzBox
 
       if (phoneNumberChanges)
         updatePhoneNumbersInContactItem();
+
+      // drop the rows that were entered but never filled in
+      foreach (FritzManager.PhoneBookItem t_contact in new System.Collections.Generic.List<FritzManager.PhoneBookItem>(phoneBook.Items.Values))
+        if (string.IsNullOrEmpty(t_contact.Name) && (t_contact.PhoneNumbers == null || t_contact.PhoneNumbers.Length == 0))
+          phoneBook.DeleteItem(t_contact.UniqueID);
 
       phoneBook.SavePhoneBookToXMLFile();
 
@@ -427,8 +434,9 @@ namespace FritzBox
 
       dataGridView.CurrentRow.Cells[0].Value = t_uniqueID;
 
-      FritzManager.PhoneBookItem t_newContact = new FritzManager.PhoneBookItem();
+      FritzManager.PhoneBookItem t_newContact = new FritzManager.PhoneBookItem(string.Empty, new FritzManager.PhoneNumber[0]);
       t_newContact.UniqueID = t_uniqueID;
+      newContactID = t_uniqueID;
       phoneBook.AddItem(t_newContact);
     }
 
