@@ -16,6 +16,15 @@ namespace FritzBox.Tests
       get { return Config.GetFile(Config.Dir.Config, "MediaPortal.xml"); }
     }
 
+    private static void WriteUnsynchronizedPhoneBook(params PhoneBookItem[] contacts)
+    {
+      Helpers.SetSetting(() => Settings.SynchronizePhoneBook = false);
+      InternalPhoneBook book = new InternalPhoneBook();
+      book.items.AddRange(contacts);
+      using (StreamWriter writer = new StreamWriter(Settings.PhoneBookFilePath))
+        new XmlSerializer(typeof(InternalPhoneBook)).Serialize(writer, book);
+    }
+
     [Test]
     public void ConfigureOkSavesTheChangesAndANewDialogShowsThem()
     {
@@ -143,12 +152,9 @@ namespace FritzBox.Tests
     [Test]
     public void EditPhoneBookListsEditsAndDeletesContactsAndSavesOnClose()
     {
-      Helpers.SetSetting(() => Settings.SynchronizePhoneBook = false);
-      InternalPhoneBook book = new InternalPhoneBook();
-      book.items.Add(new PhoneBookItem("Anna Alt", new[] { new PhoneNumber { type = "home", Value = "030 111" } }) { UniqueID = "1" });
-      book.items.Add(new PhoneBookItem("Bernd Brot", new[] { new PhoneNumber { type = "mobile", Value = "0171 222" } }) { UniqueID = "2" });
-      using (StreamWriter writer = new StreamWriter(Settings.PhoneBookFilePath))
-        new XmlSerializer(typeof(InternalPhoneBook)).Serialize(writer, book);
+      WriteUnsynchronizedPhoneBook(
+        new PhoneBookItem("Anna Alt", new[] { new PhoneNumber { type = "home", Value = "030 111" } }) { UniqueID = "1" },
+        new PhoneBookItem("Bernd Brot", new[] { new PhoneNumber { type = "mobile", Value = "0171 222" } }) { UniqueID = "2" });
 
       using (EditPhoneBook editor = new EditPhoneBook())
       {
@@ -157,10 +163,15 @@ namespace FritzBox.Tests
         Assert.AreEqual("Anna Alt", grid.Rows[0].Cells[1].Value);
         Assert.AreEqual("Bernd Brot", grid.Rows[1].Cells[1].Value);
         Assert.AreEqual("2 contacts", Helpers.Find<Label>(editor, "label1").Text);
+        Assert.AreEqual("030 111", Helpers.Find<TextBox>(editor, "textBoxPhoneNumber1").Text);
+        Helpers.Find<ComboBox>(editor, "comboBoxPhoneNumber2").SelectedIndex = 2;
+        Helpers.Find<TextBox>(editor, "textBoxPhoneNumber2").Text = "0160 999";
 
+        // moving to another row as a click does: Mono raises RowLeave but no RowValidating
         grid.CurrentCell = grid.Rows[1].Cells[1];
         Assert.AreEqual("Anna Alt", grid.Rows[0].Cells[1].Value);
         Assert.AreEqual("0171 222", Helpers.Find<TextBox>(editor, "textBoxPhoneNumber1").Text);
+        Assert.AreEqual(string.Empty, Helpers.Find<TextBox>(editor, "textBoxPhoneNumber2").Text);
         grid.Rows[0].Cells[1].Value = "Anna Neu";
         Helpers.Find<Button>(editor, "buttonDeleteSelectedContact").PerformClick();
         Assert.AreEqual("1 contact", Helpers.Find<Label>(editor, "label1").Text);
@@ -171,6 +182,38 @@ namespace FritzBox.Tests
       CollectionAssert.AreEqual(new[] { "1" }, saved.Keys);
       Assert.AreEqual("Anna Neu", saved["1"].Name);
       Assert.AreEqual(new PhoneNumber { type = "home", Value = "030 111" }, saved["1"].PhoneNumbers[0]);
+      Assert.AreEqual(new PhoneNumber { type = "mobile", Value = "0160 999" }, saved["1"].PhoneNumbers[1]);
+    }
+
+    [Test]
+    public void EditPhoneBookGivesTheNumbersTypedAfterANewContactToThatContact()
+    {
+      WriteUnsynchronizedPhoneBook(new PhoneBookItem("Anna Alt", new[] { new PhoneNumber { type = "home", Value = "030 111" } }) { UniqueID = "1" });
+
+      using (EditPhoneBook editor = new EditPhoneBook())
+      {
+        editor.Show();
+        DataGridView grid = Helpers.Find<DataGridView>(editor, "dataGridView");
+        grid.Focus();
+        grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];
+        grid.BeginEdit(true);
+        grid.EditingControl.Text = "Emil Neu";
+
+        // leaving the grid for the number fields commits the new row
+        ComboBox type = Helpers.Find<ComboBox>(editor, "comboBoxPhoneNumber1");
+        type.Focus();
+        Application.DoEvents();
+        Assert.AreEqual("Emil Neu", grid.CurrentRow.Cells[1].Value);
+        type.SelectedIndex = 0;
+        Helpers.Find<TextBox>(editor, "textBoxPhoneNumber1").Text = "0221 777";
+        grid.CurrentCell = grid.Rows[0].Cells[1];
+        editor.Close();
+      }
+
+      List<PhoneBookItem> saved = new List<PhoneBookItem>(InternalPhoneBook.loadPhoneBook(Settings.PhoneBookFilePath).Values);
+      Assert.AreEqual(2, saved.Count);
+      PhoneBookItem emil = saved.Find(contact => contact.Name == "Emil Neu");
+      Assert.AreEqual(new PhoneNumber { type = "home", Value = "0221 777" }, emil.PhoneNumbers[0]);
     }
   }
 }

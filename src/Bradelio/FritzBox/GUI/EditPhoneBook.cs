@@ -299,6 +299,7 @@ namespace FritzBox
       if (!Settings.SynchronizePhoneBook)
       {
         dataGridView.RowValidating += new DataGridViewCellCancelEventHandler(dataGridView_RowValidating);
+        dataGridView.RowLeave += new DataGridViewCellEventHandler(dataGridView_RowValidating);
         dataGridView.UserAddedRow += new DataGridViewRowEventHandler(dataGridView_UserAddedRow);
       }
 
@@ -309,6 +310,7 @@ namespace FritzBox
 
       dataGridView.SelectionChanged += new EventHandler(dataGridView_SelectionChanged);
       dataGridView.CellValueChanged += new DataGridViewCellEventHandler(dataGridView_CellValueChanged);
+      dataGridView_SelectionChanged(dataGridView, EventArgs.Empty);
 
       if (dataGridView.Rows.Count == 0 && Settings.SynchronizePhoneBook)
       {
@@ -385,6 +387,7 @@ namespace FritzBox
       if (!Settings.SynchronizePhoneBook)
       {
         dataGridView.RowValidating -= dataGridView_RowValidating;
+        dataGridView.RowLeave -= dataGridView_RowValidating;
         dataGridView.UserAddedRow -= dataGridView_UserAddedRow;
       }
 
@@ -430,6 +433,9 @@ namespace FritzBox
 
     private void dataGridView_UserAddedRow(object sender, DataGridViewRowEventArgs e)
     {
+      if (!dataGridView.ContainsFocus && e.Row.Index > 0) // Mono moves to the new row when the grid is left after adding a contact
+        BeginInvoke(new MethodInvoker(delegate { dataGridView.CurrentCell = dataGridView.Rows[e.Row.Index - 1].Cells[1]; }));
+
       string t_uniqueID = DateTime.Now.ToBinary().ToString();
 
       dataGridView.CurrentRow.Cells[0].Value = t_uniqueID;
@@ -447,11 +453,12 @@ namespace FritzBox
       {
         string uniqueID = dataGridView.Rows[dataGridView.SelectedCells[0].RowIndex].Cells[0].Value.ToString();
         phoneBook.DeleteItem(uniqueID);
+        phoneNumberChanges = false;
         dataGridView.Rows.RemoveAt(dataGridView.SelectedCells[0].RowIndex);
       }
     }
 
-    private void dataGridView_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
+    private void dataGridView_RowValidating(object sender, EventArgs e)
     {
       if (phoneNumberChanges)
         updatePhoneNumbersInContactItem();
