@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using FritzManager;
 using MediaPortal.Configuration;
 using NUnit.Framework;
@@ -19,10 +18,7 @@ namespace FritzBox.Tests
     private static void WriteUnsynchronizedPhoneBook(params PhoneBookItem[] contacts)
     {
       Helpers.SetSetting(() => Settings.SynchronizePhoneBook = false);
-      InternalPhoneBook book = new InternalPhoneBook();
-      book.items.AddRange(contacts);
-      using (StreamWriter writer = new StreamWriter(Settings.PhoneBookFilePath))
-        new XmlSerializer(typeof(InternalPhoneBook)).Serialize(writer, book);
+      Helpers.WritePhoneBook(contacts);
     }
 
     [Test]

@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Serialization;
+using FritzManager;
 using NUnit.Framework;
 
 namespace FritzBox.Tests
@@ -58,6 +60,14 @@ namespace FritzBox.Tests
       string folder = Path.Combine(Path.GetTempPath(), "FritzBoxTests-" + Guid.NewGuid().ToString("N"));
       Directory.CreateDirectory(folder);
       return folder;
+    }
+
+    public static void WritePhoneBook(params PhoneBookItem[] contacts)
+    {
+      InternalPhoneBook book = new InternalPhoneBook();
+      book.items.AddRange(contacts);
+      using (StreamWriter writer = new StreamWriter(Settings.PhoneBookFilePath))
+        new XmlSerializer(typeof(InternalPhoneBook)).Serialize(writer, book);
     }
 
     public static void SetSetting(Action change)

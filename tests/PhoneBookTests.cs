@@ -1,5 +1,4 @@
 using System.IO;
-using System.Xml.Serialization;
 using FritzManager;
 using NUnit.Framework;
 
@@ -13,12 +12,10 @@ namespace FritzBox.Tests
     [SetUp]
     public void WritePhoneBook()
     {
-      InternalPhoneBook book = new InternalPhoneBook();
-      book.items.Add(new PhoneBookItem("Anna", new[] { new PhoneNumber { type = "home", Value = "030 / 123-456" } }) { UniqueID = "1", ImageURL = "file:///var/media/ftp/FRITZ/fonpix/anna.jpg" });
-      book.items.Add(new PhoneBookItem("Bernd", new[] { new PhoneNumber { type = "mobile", Value = "0171 999" } }) { UniqueID = "2" });
-      book.items.Add(new PhoneBookItem("Clara", new[] { new PhoneNumber { type = "work", Value = "(0171) 999" } }) { UniqueID = "3" });
-      using (StreamWriter writer = new StreamWriter(Settings.PhoneBookFilePath))
-        new XmlSerializer(typeof(InternalPhoneBook)).Serialize(writer, book);
+      Helpers.WritePhoneBook(
+        new PhoneBookItem("Anna", new[] { new PhoneNumber { type = "home", Value = "030 / 123-456" } }) { UniqueID = "1", ImageURL = "file:///var/media/ftp/FRITZ/fonpix/anna.jpg" },
+        new PhoneBookItem("Bernd", new[] { new PhoneNumber { type = "mobile", Value = "0171 999" } }) { UniqueID = "2" },
+        new PhoneBookItem("Clara", new[] { new PhoneNumber { type = "work", Value = "(0171) 999" } }) { UniqueID = "3" });
       phoneBook = new PhoneBook();
       phoneBook.LoadPhoneBookFromXMLFile();
       Settings.CountryCode = "49";
