@@ -428,6 +428,8 @@ namespace FritzBox
         /// </summary>
         private void FritzBoxConfig_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // dissociate the callback function in the FritzBoxClient class
+            FritzBoxClient.LogEvent -= new FritzBoxClient.LogEventHandler(OnLogAction);
             // stop the client
             FritzBoxClient.StopClient();
         }
@@ -476,9 +478,8 @@ namespace FritzBox
 
         private void buttonEditPhoneBook_Click(object sender, EventArgs e)
         {
-            EditPhoneBook PhoneBookEditor = new EditPhoneBook();
-
-            PhoneBookEditor.ShowDialog();
+            using (EditPhoneBook PhoneBookEditor = new EditPhoneBook())
+                PhoneBookEditor.ShowDialog();
         }
     }
 }

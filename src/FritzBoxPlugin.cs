@@ -73,7 +73,8 @@ namespace FritzBox
 
         public void ShowPlugin()
         {
-            new FritzBoxConfig().ShowDialog();
+            using (FritzBoxConfig config = new FritzBoxConfig())
+                config.ShowDialog();
         }
 
         #endregion

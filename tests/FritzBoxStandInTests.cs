@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using FritzManager;
 using NUnit.Framework;
 
@@ -86,10 +87,10 @@ namespace FritzBox.Tests
       File.Delete(Settings.PhoneBookFilePath);
     }
 
-    private Fritz logIn(string cacheFolder)
+    private Fritz logIn(string cacheFolder, string host = "127.0.0.1")
     {
       useSettings(Password);
-      Fritz fritz = new Fritz(Password, cacheFolder, "127.0.0.1", "50");
+      Fritz fritz = new Fritz(Password, cacheFolder, host, "50");
       Fritz.LoggedInEventHandler loggedIn = () => { };
       Fritz.LoggedInEvent += loggedIn;
       Fritz.LoggedOffEventHandler loggedOff = () => { };
@@ -162,6 +163,9 @@ namespace FritzBox.Tests
         File.WriteAllText(export, changed, Encoding.GetEncoding("iso-8859-1"));
 
         Assert.IsTrue(phoneBook.SynchronizePhoneBook());
+
+        File.WriteAllText(export, changed.Replace("<number type=\"mobile\">0171 7654321</number>", string.Empty), Encoding.GetEncoding("iso-8859-1"));
+        Assert.IsTrue(phoneBook.SynchronizePhoneBook());
       }
       finally
       {
@@ -173,6 +177,7 @@ namespace FritzBox.Tests
       Assert.AreEqual("Max Neumann", saved["12"].Name);
       Assert.AreEqual("089/112233", saved["13"].PhoneNumbers[0].Value);
       Assert.AreEqual("Erika Musterfrau", saved["13"].Name);
+      Assert.AreEqual(1, saved["12"].PhoneNumbers.Length);
     }
 
     [Test]
@@ -201,6 +206,63 @@ namespace FritzBox.Tests
       }
       finally
       {
+        Directory.Delete(cacheFolder, true);
+      }
+    }
+
+    [Test]
+    public void FailedLoginsLeaveNoSessionAndAFailedDownloadKeepsTheCachedCallList()
+    {
+      // a second box on 127.0.0.2 whose web interface goes away while the call monitor stays
+      HttpListener web = new HttpListener();
+      web.Prefixes.Add("http://127.0.0.2:80/");
+      web.Start();
+      new Thread(() =>
+      {
+        try
+        {
+          while (true)
+          {
+            HttpListenerContext context = web.GetContext();
+            string answer = "<html>no session</html>";
+            if (context.Request.Url.AbsolutePath == "/login_sid.lua")
+              answer = "<SessionInfo><SID>" + (context.Request.QueryString["response"] == null ? "0000000000000000" : "0123456789abcdef") + "</SID><Challenge>1234abcd</Challenge></SessionInfo>";
+            else if (context.Request.Url.AbsolutePath == "/fon_num/foncalls_list.lua")
+              answer = "sep=;\r\nTyp;Datum;Name;Rufnummer;Nebenstelle;Eigene Rufnummer;Dauer\r\n1;05.12.26 18:30;Max;0301234567;Telefon;987654;0:05\r\n";
+            byte[] data = Encoding.ASCII.GetBytes(answer);
+            context.Response.OutputStream.Write(data, 0, data.Length);
+            context.Response.Close();
+          }
+        }
+        catch (Exception)
+        {
+          // stopped
+        }
+      }) { IsBackground = true }.Start();
+      string cacheFolder = Helpers.NewFolder();
+      try
+      {
+        Settings.FritzBoxFirmwareMainVersion = 7;
+        Fritz fritz = logIn(cacheFolder, "127.0.0.2");
+        Assert.AreEqual(1, calls(fritz).Count);
+
+        // the login page of an old firmware without a session id
+        fritz.LogOff();
+        Settings.FritzBoxFirmwareMainVersion = 4;
+        fritz.Login();
+        Settings.FritzBoxFirmwareMainVersion = 7;
+        Assert.IsFalse(fritz.LoggedIn);
+        fritz.Login();
+
+        web.Stop();
+        Assert.AreEqual(0, calls(fritz).Count);
+        StringAssert.Contains("0301234567", File.ReadAllText(Path.Combine(cacheFolder, "FritzBox-CallList.csv")));
+        fritz.KeepAlive();
+        Assert.IsFalse(fritz.LoggedIn);
+      }
+      finally
+      {
+        web.Close();
         Directory.Delete(cacheFolder, true);
       }
     }

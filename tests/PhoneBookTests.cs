@@ -50,6 +50,16 @@ namespace FritzBox.Tests
     }
 
     [Test]
+    public void CorruptPhoneBookFileGivesAnEmptyBook()
+    {
+      File.WriteAllText(Settings.PhoneBookFilePath, "<InternalPhoneBook><items><PhoneBookItem>");
+      PhoneBook corrupt = new PhoneBook();
+      corrupt.LoadPhoneBookFromXMLFile();
+      Assert.AreEqual(0, corrupt.Count);
+      Assert.IsNull(corrupt.FindContactEntries("030123456").MatchedPhoneBookEntryNames);
+    }
+
+    [Test]
     public void UnknownNumberMatchesNothing()
     {
       Caller caller = phoneBook.FindContactEntries("0999 888");

@@ -53,6 +53,7 @@ namespace FritzManager
 		{
 			if (!loggedIn && FritzBox.FritzBoxClient.Connected)
 			{
+                sid = null;
                 try
                 {
                     string challenge = getChallenge();
@@ -90,9 +91,10 @@ namespace FritzManager
                 catch
                 {
                     // We may be connected to WLAN without connection to FRITZ!Box
+                    sid = null;
                 }
 
-				if ((sid != null) && (sid != "0000000000000000"))
+				if (!string.IsNullOrEmpty(sid) && (sid != "0000000000000000"))
 				{
 					loggedIn = true;
                     Log.Info("Successfully logged in to FRITZ!Box");
@@ -200,7 +202,7 @@ namespace FritzManager
 
         private byte[] loadCallListDataFromFritzBox()
         {
-            byte[] csv = new byte[1];
+            byte[] csv = new byte[0];
 
             // Update call list on FRITZ!Box
             if (this.loggedIn)
@@ -314,19 +316,12 @@ namespace FritzManager
 
             try
             {
-                Stream reqStream = req.GetRequestStream();
-                reqStream.Write(data, 0, data.Length);
-                reqStream.Close();
+                using (Stream reqStream = req.GetRequestStream())
+                    reqStream.Write(data, 0, data.Length);
 
-                HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
-                reqStream = resp.GetResponseStream();
-                StreamReader readStream = new StreamReader(reqStream, Encoding.GetEncoding(enc));
-                string result = readStream.ReadToEnd();
-                readStream.Close();
-                reqStream.Close();
-                resp.Close();
-
-                return result;
+                using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse())
+                using (StreamReader readStream = new StreamReader(resp.GetResponseStream(), Encoding.GetEncoding(enc)))
+                    return readStream.ReadToEnd();
             }
             catch (Exception e)
             {

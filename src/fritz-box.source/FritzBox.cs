@@ -150,6 +150,7 @@ namespace FritzBox
                 catch (Exception ex)
                 {
                     Log.Error("An error occured during phone book load: {0}", ex.Message);
+                    phoneBook = new Dictionary<string, PhoneBookItem>();
                 }
             }
             if (phoneBook.Count != 0)
@@ -190,7 +191,8 @@ namespace FritzBox
 
                         string previousContactPersonName = string.Empty;
 
-                        if (PhoneBook.contact[0].uniqueid == null)
+                        if (PhoneBook.contact == null) PhoneBook.contact = new Contact[0];
+                        if (PhoneBook.contact.Length > 0 && PhoneBook.contact[0].uniqueid == null)
                         {
                             Log.Debug("FRITZ!Box phone book doesn't have an unique ID field. Synchronizing contacts in compatibility mode. Multiple contacts with the same name won't be synchronized!");
                         }
@@ -221,7 +223,7 @@ namespace FritzBox
                                     if (phoneBook[uniqueID].Name != personName) contactChanged = true;
                                     if (!Settings.ManualContactImagePathEntry && imageURL != phoneBook[uniqueID].ImageURL) contactChanged = true;
 
-                                    for (int i = 0; i < contactData.telephony.Length; i++)
+                                    for (int i = 0; i < contactData.telephony.Length || i < phoneBook[uniqueID].PhoneNumbers.Length; i++)
                                     {
                                         try
                                         {
@@ -280,6 +282,7 @@ namespace FritzBox
                             foreach (PhoneBookItem contact in phoneBook.Values)
                             {
                                 bool entryDeleted = false;
+                                uniqueID = contact.UniqueID;
 
                                 foreach (Contact contactItem in PhoneBook.contact)
                                 {
@@ -563,12 +566,11 @@ namespace FritzBox
                     intPhoneBook.items.Add(item);
                 }
 
-                if (intPhoneBook.items.Count > 0)
+                if (intPhoneBook.items.Count > 0 || File.Exists(Settings.PhoneBookFilePath))
                 {
                     var serializer = new XmlSerializer(typeof(InternalPhoneBook));
-                    TextWriter textWriter = new StreamWriter(Settings.PhoneBookFilePath);
-                    serializer.Serialize(textWriter, intPhoneBook);
-                    textWriter.Close();
+                    using (TextWriter textWriter = new StreamWriter(Settings.PhoneBookFilePath))
+                        serializer.Serialize(textWriter, intPhoneBook);
 
                     Log.Info("Saved " + intPhoneBook.items.Count + " contacts to {0}", Settings.PhoneBookFilePath);
                 }

@@ -60,21 +60,28 @@ namespace FritzManager
                     string read = sr.ReadLine();
                     string[] col = read.Split(';');
 
-                    CallItem newItem = new CallItem();
-                    newItem.type = Convert.ToInt16(col[0]);
-                    newItem.TimeStamp = DateTime.ParseExact(col[1], formatString, provider);
-                    newItem.Name = col[2];
+                    try
+                    {
+                        CallItem newItem = new CallItem();
+                        newItem.type = Convert.ToInt16(col[0]);
+                        newItem.TimeStamp = DateTime.ParseExact(col[1], formatString, provider);
+                        newItem.Name = col[2];
 
-                    if (col[3].StartsWith(compString))
-                        newItem.Number = "0" + col[3].Substring(compString.Length);
-                    else
-                        newItem.Number = col[3];
+                        if (col[3].StartsWith(compString))
+                            newItem.Number = "0" + col[3].Substring(compString.Length);
+                        else
+                            newItem.Number = col[3];
 
-                    newItem.Extension = col[4];
-                    newItem.MyNumber = col[5];
-                    newItem.Duration = DateTime.ParseExact(col[6], formatStringDuration, provider);
+                        newItem.Extension = col[4];
+                        newItem.MyNumber = col[5];
+                        newItem.Duration = DateTime.ParseExact(col[6], formatStringDuration, provider);
 
-                    items.Add(newItem);
+                        items.Add(newItem);
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.Debug("Call list line \"{0}\" could not be read: {1}", read, ex.Message);
+                    }
                 }
                 sr.Close();
                 s.Close();

@@ -21,9 +21,9 @@ namespace FritzManager
         Log.Debug("Loading phone book from {0}", fileName);
         
         XmlSerializer reader = new XmlSerializer(typeof(InternalPhoneBook));
-        TextReader textReader = new StreamReader(fileName);
-        InternalPhoneBook phoneBook = (InternalPhoneBook)reader.Deserialize(textReader);
-        textReader.Close();
+        InternalPhoneBook phoneBook;
+        using (TextReader textReader = new StreamReader(fileName))
+          phoneBook = (InternalPhoneBook)reader.Deserialize(textReader);
         
         foreach( PhoneBookItem item in phoneBook.items )
         {

@@ -32,74 +32,81 @@ namespace FritzManager
                 int itemIdx = 0;
                 while (fs.Position < fs.Length)
                 {
-                  fs.Position = itemIdx*348;
-                  int len = binr.ReadInt32();
-                  if (len == 0x5C010000)
+                  try
                   {
-                    binr.BigEndianFormat = true;
                     fs.Position = itemIdx*348;
-                    len = binr.ReadInt32();
-                  }
-                  if (len == 348) // magic length indicator
-                  {
-                    VoiceBoxItem item = new VoiceBoxItem();
-                    item.voicebox = voiceBox;
-
-                    // check byte order
-                    if (binr.BigEndianFormat)
+                    int len = binr.ReadInt32();
+                    if (len == 0x5C010000)
                     {
-                        // data is little endian, so read int in correct byte order.
+                      binr.BigEndianFormat = true;
+                      fs.Position = itemIdx*348;
+                      len = binr.ReadInt32();
+                    }
+                    if (len == 348) // magic length indicator
+                    {
+                      VoiceBoxItem item = new VoiceBoxItem();
+                      item.voicebox = voiceBox;
 
-                        binr.BigEndianFormat = false;
+                      // check byte order
+                      if (binr.BigEndianFormat)
+                      {
+                          // data is little endian, so read int in correct byte order.
+
+                          binr.BigEndianFormat = false;
+                          item.seq = binr.ReadInt32();
+                          binr.BigEndianFormat = true;
+                      }
+                      else
                         item.seq = binr.ReadInt32();
-                        binr.BigEndianFormat = true;
+
+                      item.type = binr.ReadInt32(); // type (0 = AB, 1 = incoming)
+                      binr.ReadInt32();
+                      item.filelen = binr.ReadInt32(); // filelen
+                      item.lenInSec = binr.ReadInt32();
+                      item.isNew = binr.ReadInt32(); // isNew
+
+                      fs.Position += 24; // unknown
+
+                      long cidPos = fs.Position + 72;
+                      item.callerId = binr.ReadCString();
+                      // skip to next text field position
+                      fs.Position = cidPos;
+                      cidPos += 32;
+
+                      item.filename = binr.ReadCString();
+                      fs.Position = cidPos;
+                      cidPos += 128;
+
+                      item.pathname = binr.ReadCString();
+                      fs.Position = cidPos;
+                      cidPos += 36;
+
+                      // time
+                      int day = binr.ReadByte();
+                      int month = binr.ReadByte();
+                      int year = 2000 + binr.ReadByte();
+                      int hour = binr.ReadByte();
+                      int min = binr.ReadByte();
+                      int sec = binr.ReadByte();
+
+                      item.time = new DateTime(year, month, day, hour, min, sec);
+                      fs.Position = cidPos;
+                      cidPos += 32;
+                      item.mynumber = binr.ReadCString();
+                      fs.Position = cidPos;
+
+                      items.Add(item);
+
+                      Log.Debug("Found voice box item {0}", item);
                     }
                     else
-                      item.seq = binr.ReadInt32();
-
-                    item.type = binr.ReadInt32(); // type (0 = AB, 1 = incoming)
-                    binr.ReadInt32();
-                    item.filelen = binr.ReadInt32(); // filelen
-                    item.lenInSec = binr.ReadInt32();
-                    item.isNew = binr.ReadInt32(); // isNew
-
-                    fs.Position += 24; // unknown
-
-                    long cidPos = fs.Position + 72;
-                    item.callerId = binr.ReadCString();
-                    // skip to next text field position
-                    fs.Position = cidPos;
-                    cidPos += 32;
-
-                    item.filename = binr.ReadCString();
-                    fs.Position = cidPos;
-                    cidPos += 128;
-
-                    item.pathname = binr.ReadCString();
-                    fs.Position = cidPos;
-                    cidPos += 36;
-
-                    // time
-                    int day = binr.ReadByte();
-                    int month = binr.ReadByte();
-                    int year = 2000 + binr.ReadByte();
-                    int hour = binr.ReadByte();
-                    int min = binr.ReadByte();
-                    int sec = binr.ReadByte();
-
-                    item.time = new DateTime(year, month, day, hour, min, sec);
-                    fs.Position = cidPos;
-                    cidPos += 32;
-                    item.mynumber = binr.ReadCString();
-                    fs.Position = cidPos;
-
-                    items.Add(item);
-
-                    Log.Debug("Found voice box item {0}", item);
+                    {
+                      Log.Debug("Bad length inidcator: {0}", len);
+                    }
                   }
-                  else
+                  catch (Exception e)
                   {
-                    Log.Debug("Bad length inidcator: {0}", len);
+                    Log.Error("Voice box item {0} in {1} could not be read: {2}", itemIdx, fileName, e.Message);
                   }
 
                   itemIdx++;
@@ -117,9 +124,9 @@ namespace FritzManager
             Log.Debug("Voice box items could not be loaded: {0}", e.Message);
           }
         }
+        else
+          Log.Error("Voice box directory could not be opened. Please check the voice box path setting!");
       }
-      else
-        Log.Error("Voice box directory could not be opened. Please check the voice box path setting!");
       
       return items;
     }
