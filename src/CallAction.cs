@@ -1,4 +1,3 @@
-using FritzBox;
 using MediaPortal.ServiceImplementations;
 using System;
 
@@ -14,7 +13,7 @@ namespace FritzBox
       this.Extension = string.Empty;
     }
 
-    public CallAction.CallType Type { get; set; }
+    public CallType Type { get; set; }
 
     public DateTime Time { get; set; }
 
@@ -29,18 +28,18 @@ namespace FritzBox
     public void WriteToLog()
     {
       Log.Info("Call action:");
-      Log.Info("   Call type: {0}", (object) this.Type.ToString());
-      Log.Info("   Date: {0}", (object) this.Time.ToShortDateString());
-      Log.Info("   Time: {0}", (object) this.Time.ToLongTimeString());
-      if (Settings.ExtensiveLogging && (this.Type == CallAction.CallType.Incoming || this.Type == CallAction.CallType.Outgoing))
-        Log.Info("   Caller: {0}", (object) this.Caller.PhoneNumber);
-      if (Settings.ExtensiveLogging && (this.Type == CallAction.CallType.Incoming || this.Type == CallAction.CallType.Outgoing))
-        Log.Info("   MSN: {0}", (object) this.MSN);
-      if (this.Type == CallAction.CallType.Outgoing || this.Type == CallAction.CallType.ConnectionStarted)
-        Log.Info("   Extension: {0}", (object) this.Extension.ToString());
+      Log.Info("   Call type: {0}", this.Type.ToString());
+      Log.Info("   Date: {0}", this.Time.ToShortDateString());
+      Log.Info("   Time: {0}", this.Time.ToLongTimeString());
+      if (Settings.ExtensiveLogging && (this.Type == CallType.Incoming || this.Type == CallType.Outgoing))
+        Log.Info("   Caller: {0}", this.Caller.PhoneNumber);
+      if (Settings.ExtensiveLogging && (this.Type == CallType.Incoming || this.Type == CallType.Outgoing))
+        Log.Info("   MSN: {0}", this.MSN);
+      if (this.Type == CallType.Outgoing || this.Type == CallType.ConnectionStarted)
+        Log.Info("   Extension: {0}", this.Extension);
       if (!Settings.ExtensiveLogging)
         return;
-      Log.Info("   Connection ID: {0}", (object) this.ConnectionID);
+      Log.Info("   Connection ID: {0}", this.ConnectionID);
     }
 
     public enum CallType

@@ -32,7 +32,7 @@ namespace FritzManager
       }
       catch (Exception ex)
       {
-        Log.Error("Task {0} couldn't be queued. Error: {1}", (object) _task.action, (object) ex.Message);
+        Log.Error("Task {0} couldn't be queued. Error: {1}", _task.action, ex.Message);
       }
     }
 
