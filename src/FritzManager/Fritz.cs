@@ -22,7 +22,7 @@ namespace FritzManager
 
 		private string hostname;
 		private string baseurl;
-        private string baseurl2;
+        private string hosturl;
 		private bool loggedIn;
         private string passwd;
         private object cacheSync = new object();
@@ -35,7 +35,7 @@ namespace FritzManager
 		{
 			hostname = host;
 			baseurl = "http://" + host + "/cgi-bin/webcm";
-            baseurl2 = "http://" + host;
+            hosturl = "http://" + host;
 			this.passwd = passwd;
             this.cacheDir = cacheDir;
             this.cacheFileName = cacheDir + "\\FritzBox-CallList.csv";
@@ -71,7 +71,7 @@ namespace FritzManager
                         if (FritzBox.Settings.FritzBoxFirmwareMainVersion > 5 ||
                             (FritzBox.Settings.FritzBoxFirmwareMainVersion == 5 && FritzBox.Settings.FritzBoxFirmwareSubVersion >= 50))
                         {
-                            XDocument xdoc = loadXml(baseurl2 + "/login_sid.lua?username=&response=" + responsestring);
+                            XDocument xdoc = loadXml(hosturl + "/login_sid.lua?username=&response=" + responsestring);
                             sid = getXMLValue(xdoc, "SID");
                         }
                         else
@@ -142,7 +142,7 @@ namespace FritzManager
 
         public byte[] LoadCallListData(bool forceReload)
         {
-            byte[] csv = new byte[1];
+            byte[] csv;
 
             if (loggedIn && forceReload)
             {
@@ -224,7 +224,7 @@ namespace FritzManager
                     if (FritzBox.Settings.FritzBoxFirmwareMainVersion > 5 ||
                         (FritzBox.Settings.FritzBoxFirmwareMainVersion == 5 && FritzBox.Settings.FritzBoxFirmwareSubVersion >= 50))
                     {
-                        csv = webClient.DownloadData(baseurl2 + "/fon_num/foncalls_list.lua?sid=" + sid + "&csv=");
+                        csv = webClient.DownloadData(hosturl + "/fon_num/foncalls_list.lua?sid=" + sid + "&csv=");
                     }
                     else
                     {
@@ -284,7 +284,7 @@ namespace FritzManager
 
             try
             {
-                XDocument xdoc = loadXml(baseurl2 + "/login_sid.lua");
+                XDocument xdoc = loadXml(hosturl + "/login_sid.lua");
                 challenge = getXMLValue(xdoc, "Challenge");
             }
             catch
@@ -357,7 +357,7 @@ namespace FritzManager
         {
             try
             {
-                XDocument xdoc = loadXml(this.baseurl2 + "/jason_boxinfo.xml");
+                XDocument xdoc = loadXml(this.hosturl + "/jason_boxinfo.xml");
                 string versionText = getXMLValue(xdoc, "Version", "http://jason.avm.de/updatecheck/");
                 FritzBox.Settings.FritzBoxFirmwareMainVersion = Convert.ToInt32(versionText.Substring(3, 2));
                 FritzBox.Settings.FritzBoxFirmwareSubVersion = Convert.ToInt32(versionText.Substring(6, 2));
