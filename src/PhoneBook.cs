@@ -170,17 +170,14 @@ namespace FritzBox
 
                 try
                 {
-                    FritzPhoneBooks fritzPhoneBook = new FritzPhoneBooks();
                     string fritzResponse = fritz.LoadPhoneBookFromFritzBox();
 
                     if (fritzResponse != null)
                     {
-                        var x = new XmlSerializer(typeof(FritzPhoneBooks));
-                        fritzPhoneBook = (FritzPhoneBooks)x.Deserialize(new StringReader(fritzResponse));
+                        var serializer = new XmlSerializer(typeof(FritzPhoneBooks));
+                        FritzPhoneBooks fritzPhoneBooks = (FritzPhoneBooks)serializer.Deserialize(new StringReader(fritzResponse));
 
-                        FritzManager.PhoneBook PhoneBook = fritzPhoneBook.Items[0];
-
-                        Contact contactData;
+                        FritzManager.PhoneBook fritzPhoneBook = fritzPhoneBooks.Items[0];
 
                         bool contactChanged;
 
@@ -191,8 +188,8 @@ namespace FritzBox
 
                         string previousContactPersonName = string.Empty;
 
-                        if (PhoneBook.contact == null) PhoneBook.contact = new Contact[0];
-                        if (PhoneBook.contact.Length > 0 && PhoneBook.contact[0].uniqueid == null)
+                        if (fritzPhoneBook.contact == null) fritzPhoneBook.contact = new Contact[0];
+                        if (fritzPhoneBook.contact.Length > 0 && fritzPhoneBook.contact[0].uniqueid == null)
                         {
                             Log.Debug("FRITZ!Box phone book doesn't have an unique ID field. Synchronizing contacts in compatibility mode. Multiple contacts with the same name won't be synchronized!");
                         }
@@ -200,16 +197,14 @@ namespace FritzBox
                         lock (sync)
                         {
                             //check for new phone book entries, updated phone book entries and contacts that were skipped because there are multiple contacts with the same name
-                            foreach (Contact contact in PhoneBook.contact)
+                            foreach (Contact contact in fritzPhoneBook.contact)
                             {
-                                contactData = contact;
+                                personName = contact.person[0].realName;
+                                imageURL = contact.person[0].imageURL;
 
-                                personName = contactData.person[0].realName;
-                                imageURL = contactData.person[0].imageURL;
-
-                                if (PhoneBook.contact[0].uniqueid != null)
+                                if (fritzPhoneBook.contact[0].uniqueid != null)
                                 {
-                                    uniqueID = contactData.uniqueid;
+                                    uniqueID = contact.uniqueid;
                                 }
                                 else
                                 {
@@ -223,11 +218,11 @@ namespace FritzBox
                                     if (phoneBook[uniqueID].Name != personName) contactChanged = true;
                                     if (!Settings.ManualContactImagePathEntry && imageURL != phoneBook[uniqueID].ImageURL) contactChanged = true;
 
-                                    for (int i = 0; i < contactData.telephony.Length || i < phoneBook[uniqueID].PhoneNumbers.Length; i++)
+                                    for (int i = 0; i < contact.telephony.Length || i < phoneBook[uniqueID].PhoneNumbers.Length; i++)
                                     {
                                         try
                                         {
-                                            if (!contactData.telephony[i].Equals(phoneBook[uniqueID].PhoneNumbers[i])) contactChanged = true;
+                                            if (!contact.telephony[i].Equals(phoneBook[uniqueID].PhoneNumbers[i])) contactChanged = true;
                                         }
                                         catch
                                         {
@@ -245,7 +240,7 @@ namespace FritzBox
                                             else Log.Info("Updating contact");
 
                                             phoneBook[uniqueID].Name = personName;
-                                            phoneBook[uniqueID].PhoneNumbers = contactData.telephony;
+                                            phoneBook[uniqueID].PhoneNumbers = contact.telephony;
                                             if(!Settings.ManualContactImagePathEntry) phoneBook[uniqueID].ImageURL = imageURL;
                                             contactsSynchronized = true;
                                         }
@@ -264,7 +259,7 @@ namespace FritzBox
                                     var newContact = new PhoneBookItem();
                                     newContact.UniqueID = uniqueID;
                                     newContact.Name = personName;
-                                    newContact.PhoneNumbers = contactData.telephony;
+                                    newContact.PhoneNumbers = contact.telephony;
                                     newContact.ImageURL = imageURL;
                                     phoneBook.Add(uniqueID, newContact);
 
@@ -284,15 +279,14 @@ namespace FritzBox
                                 bool entryDeleted = false;
                                 uniqueID = contact.UniqueID;
 
-                                foreach (Contact contactItem in PhoneBook.contact)
+                                foreach (Contact contactItem in fritzPhoneBook.contact)
                                 {
-                                    contactData = contactItem;
-                                    personName = contactData.person[0].realName;
+                                    personName = contactItem.person[0].realName;
 
-                                    if (contactData.uniqueid != null)
+                                    if (contactItem.uniqueid != null)
                                     {
                                         uniqueID = contact.UniqueID;
-                                        contactUniqueID = contactData.uniqueid;
+                                        contactUniqueID = contactItem.uniqueid;
                                     }
                                     else
                                     {
