@@ -29,18 +29,10 @@ namespace FritzBox
     private void fillTable()
     {
       phoneBook.LoadPhoneBookFromXMLFile();
-      string t_UniqueID, t_Name, t_RingTonePath, t_ImageURL;
-      bool t_ShowCallNotification;
 
       foreach (FritzManager.PhoneBookItem t_contact in phoneBook.Items.Values)
       {
-        t_UniqueID = t_contact.UniqueID;
-        t_Name = t_contact.Name;
-        t_ShowCallNotification = t_contact.ShowCallNotification;
-        t_RingTonePath = t_contact.RingTonePath;
-        t_ImageURL = t_contact.ImageURL;
-
-        dataGridView.Rows.Add(new object[] { t_UniqueID, t_Name, t_ShowCallNotification, t_RingTonePath, t_ImageURL });
+        dataGridView.Rows.Add(new object[] { t_contact.UniqueID, t_contact.Name, t_contact.ShowCallNotification, t_contact.RingTonePath, t_contact.ImageURL });
       }
     }
 
@@ -89,9 +81,7 @@ namespace FritzBox
       {
         string uniqueID = dataGridView.CurrentRow.Cells[0].Value.ToString();
         FritzManager.PhoneBookItem contact = phoneBook.Items[uniqueID];
-        contact.PhoneNumbers = new FritzManager.PhoneNumber[3];
-        FritzManager.PhoneNumber[] t_numbers = new FritzManager.PhoneNumber[] { new FritzManager.PhoneNumber(), new FritzManager.PhoneNumber(), new FritzManager.PhoneNumber() };
-        contact.PhoneNumbers = t_numbers;
+        contact.PhoneNumbers = new FritzManager.PhoneNumber[] { new FritzManager.PhoneNumber(), new FritzManager.PhoneNumber(), new FritzManager.PhoneNumber() };
         FritzManager.PhoneNumber t_number;
 
         if (textBoxPhoneNumber1.Text != string.Empty)

@@ -112,8 +112,8 @@ namespace FritzBox
             if (comboBoxExtensions.Items.Count > 0)
                 comboBoxExtensions.Text = Settings.ExtensionList[0];
 
-            ToolTip toolTip1 = new ToolTip();
-            toolTip1.SetToolTip(comboBoxExtensions, "Phone extensions usually begin with 10");
+            ToolTip extensionsToolTip = new ToolTip();
+            extensionsToolTip.SetToolTip(comboBoxExtensions, "Phone extensions usually begin with 10");
 
             // media settings
             checkBoxPauseMediaOnIncomingCall.Checked = Settings.PauseMediaOnIncomingCall;
@@ -130,8 +130,8 @@ namespace FritzBox
             // phonebook settings
             checkBoxSynchronizePhoneBook.Checked = Settings.SynchronizePhoneBook;
             checkBoxManualContactImagePathEntry.Checked = Settings.ManualContactImagePathEntry;
-            ToolTip caller_image_path_tooltip = new ToolTip();
-            caller_image_path_tooltip.SetToolTip(checkBoxManualContactImagePathEntry, "Useful on FRITZ!Boxes without contact image option in the phone book e. g. 7170");
+            ToolTip callerImagePathToolTip = new ToolTip();
+            callerImagePathToolTip.SetToolTip(checkBoxManualContactImagePathEntry, "Useful on FRITZ!Boxes without contact image option in the phone book e. g. 7170");
 
             // miscellaneous settings
             updateInterval.Text = Settings.UpdateInterval.ToString();
@@ -168,9 +168,8 @@ namespace FritzBox
             Settings.MSNList.Clear();
             // and assign the values in form objects to the lists
             // for MSNs
-            foreach (object _msn in comboBoxMSNs.Items)
+            foreach (string msn in comboBoxMSNs.Items)
             {
-                string msn = (string)_msn;                
                 Settings.MSNList.Add(msn);
             }
 
@@ -178,9 +177,8 @@ namespace FritzBox
 
             Settings.ExtensionList.Clear();
             // for extensions
-            foreach (object _extension in comboBoxExtensions.Items)
+            foreach (string extension in comboBoxExtensions.Items)
             {
-                string extension = (string)_extension;
                 Settings.ExtensionList.Add(extension);
             }
 
@@ -440,14 +438,14 @@ namespace FritzBox
         /// <summary>
         /// Checks whether a value with ';' or without anything is added to MSNs filter.
         /// </summary>
-        /// <param name="mSN"></param>
+        /// <param name="msn"></param>
         /// <returns></returns>
-        private bool isMSNValid(string mSN)
+        private bool isMSNValid(string msn)
         {
             string message = string.Empty;
-            if (mSN.Length == 0)
+            if (msn.Length == 0)
                 message += "No MSN specified. Some numbers/characters are needed.\n";
-            if (mSN.Contains(";"))
+            if (msn.Contains(";"))
                 message += "A ';' ist not allowed.\n";
             if (message == string.Empty)
                 return true;
@@ -478,8 +476,8 @@ namespace FritzBox
 
         private void buttonEditPhoneBook_Click(object sender, EventArgs e)
         {
-            using (EditPhoneBook PhoneBookEditor = new EditPhoneBook())
-                PhoneBookEditor.ShowDialog();
+            using (EditPhoneBook phoneBookEditor = new EditPhoneBook())
+                phoneBookEditor.ShowDialog();
         }
     }
 }

@@ -18,9 +18,9 @@ namespace FritzBox
         public TaskAction action;
         public object[] param;
 
-        public Task(TaskAction a, object[] param)
+        public Task(TaskAction action, object[] param)
         {
-            action = a;
+            this.action = action;
             this.param = param;
         }
     }
